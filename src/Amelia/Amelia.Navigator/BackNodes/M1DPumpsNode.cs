@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using LANNOLOR.Amelia.DataModule.Interface;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
+using LANNOLOR.Amelia.Navigator.Interface;
+
+namespace LANNOLOR.Amelia.Navigator.BackNodes
+{
+    public class M1DPumpsNode : SetupDBBackNodeBase
+    {
+        public M1DPumpsNode(IBackNode parentNode) : base(parentNode) { }
+
+        public override string NodeSectionName
+        {
+            get { return "Pumps"; }
+        }
+
+        public override string TreeNodeTitle
+        {
+            get
+            {
+                IDataTableContainer dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
+                IMUTable table = dataTableContainer["msm_Pump"];
+                return table.TableDisplayName;
+            }
+        }
+
+        public override string TreeNodeClickEventName
+        {
+            get
+            {
+                return "topic://MouseModule/CsEditorViewsActive";
+            }
+        }
+
+        public override string ActivateViewName
+        {
+            get
+            {
+                return "PumpsEditorView";
+            }
+        }
+
+        public override List<string> RelativeDBTables
+        {
+            get
+            {
+                return new List<string> { "msm_Pump" };
+            }
+        }
+    }
+}

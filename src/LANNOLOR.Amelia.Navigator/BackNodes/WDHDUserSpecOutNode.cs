@@ -1,0 +1,19 @@
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
+using LANNOLOR.Amelia.Navigator.Constants;
+
+namespace LANNOLOR.Amelia.Navigator.BackNodes
+{
+    public class WDHDUserSpecOutNode : SetupBackNodeBase
+    {
+        public WDHDUserSpecOutNode(IBackNode parentNode)
+            : base(parentNode)
+        {
+
+        }
+
+        public override string TreeNodeTitle
+        {
+            get { return NodeViewAndSectionName.WDResultSpecNodeTitle; }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace LANNOLOR.Amelia.Navigator.Constants
+{
+    public class CommandNames : Interface.Constants.CommandNames
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace LANNOLOR.Amelia.Navigator.Constants
+{
+    public class EventTopicNames : Interface.Constants.EventTopicNames
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LANNOLOR.Amelia.Navigator.Constants
+{
+    public class WorkspaceNames : Interface.Constants.WorkspaceNames
+    {
+      
+    }
+}

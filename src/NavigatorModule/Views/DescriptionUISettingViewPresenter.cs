@@ -1,0 +1,8 @@
+using LANNOLOR.Amelia.Navigator.Views;
+
+namespace LANNOLOR.Amelia.Navigator
+{
+    public class DescriptionUISettingViewPresenter : SetupBackNodeSettingUIBasePresenter<IDescriptionUISettingView>
+    {       
+    }
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
+using LANNOLOR.Amelia.Navigator.Constants;
+using LANNOLOR.Amelia.Sewer;
+using LANNOLOR.Amelia.Sewer.BC;
+using LANNOLOR.Amelia.Sewer.RR;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
+using LANNOLOR.Amelia.Sewer.BC.IF;
+using LANNOLOR.Amelia.Sewer.IF;
+using LANNOLOR.Amelia.SharedComponents.Extensions;
+
+namespace LANNOLOR.Amelia.Navigator.BackNodes
+{
+    public class CyclicProfilesNode : SetupDBBackNodeBase
+    {
+        public CyclicProfilesNode(IBackNode parentNode)
+            : base(parentNode)
+        { }
+
+        public override string NodeSectionName
+        {
+            get
+            {
+                return "CyclicProfiles";
+            }
+        }
+
+        public override string TreeNodeTitle
+        {
+            get
+            {
+                var dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
+                var mUTable = (dataTableContainer["ms_DPProfile"]);
+                return mUTable.TableDisplayName;
+            }
+        }
+
+        public override string TreeNodeClickEventName
+        {
+            get
+            {
+                return "topic://MouseModule/CsEditorViewsActive";
+            }
+        }
+
+        public override string ActivateViewName
+        {
+            get
+            {
+                return "CyclicProfilesEditorView";
+            }
+        }
+
+        public override List<string> RelativeDBTables
+        {
+            get
+            {
+                return new List<string> { "ms_DPProfile", "ms_DPProfileD"};
+            }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
+using LANNOLOR.Amelia.Navigator.BackNodes;
+using LANNOLOR.Amelia.Navigator.Constants;
+using LANNOLOR.Amelia.Sewer;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
+using LANNOLOR.Amelia.Sewer.BC.IF;
+using LANNOLOR.Amelia.SharedComponents.Extensions;
+
+namespace LANNOLOR.Amelia.Navigator.BackNodes
+{
+    class ECOLABCoeffNode : SetupDBBackNodeBase
+    {
+        public ECOLABCoeffNode(IBackNode parentNode) : base(parentNode)
+        {
+        }
+
+        public override string NodeSectionName
+        {
+            get
+            {
+                return "EcolabCoef";
+            }
+        }
+
+        public override string TreeNodeTitle
+        {
+            get
+            {
+                var dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
+                var mUTable = (dataTableContainer["msm_ECOLABCoeff"]);
+                return mUTable.TableDisplayName;
+            }
+        }
+
+        public override string TreeNodeClickEventName
+        {
+            get
+            {
+                return "topic://MouseModule/CsEditorViewsActive";
+            }
+        }
+
+        public override string ActivateViewName
+        {
+            get
+            {
+                return "ECOLABCoeffEditorView";
+            }
+        }
+
+        public override List<string> RelativeDBTables
+        {
+            get
+            {
+                return new List<string> { "msm_ECOLABCoeff" };
+            }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
+
+namespace LANNOLOR.Amelia.Navigator.BackNodes
+{
+    public class BoundaryLoadAllocNode : SetupDBBackNodeBase
+    {
+        #region Constructors
+
+        public BoundaryLoadAllocNode(IBackNode parentNode)
+            : base(parentNode)
+        {
+        }
+
+        #endregion
+
+        #region Properties
+
+        public override string NodeSectionName
+        {
+            get { return "LoadAlloc"; }
+        }
+
+        public override string TreeNodeTitle
+        {
+            get
+            {
+                var dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
+                var mUTable = dataTableContainer["msm_LoadPoint"];
+                return mUTable.TableDisplayName;
+            }
+        }
+
+        public override string TreeNodeClickEventName
+        {
+            get { return "topic://MouseModule/CsEditorViewsActive"; }
+        }
+
+        public override string ActivateViewName
+        {
+            get { return "LoadPointsEditorView"; }
+        }
+
+        public override List<string> RelativeDBTables
+        {
+            get
+            {
+                var result = new List<string>() { "msm_LoadPoint" };
+                return result;
+            }
+        }
+
+        #endregion
+    }
+}

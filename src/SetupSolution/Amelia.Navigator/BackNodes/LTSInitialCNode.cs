@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
+
+namespace LANNOLOR.Amelia.Navigator.BackNodes
+{
+    public class LTSInitialCNode : SetupDBBackNodeBase
+    {
+        #region Constructors
+        public LTSInitialCNode(IBackNode parentNode)
+            : base(parentNode)
+        { }
+        #endregion
+
+        #region Properties
+
+        public override string NodeSectionName
+        {
+            get { return "InitConditions"; }
+        }
+
+        public override string TreeNodeTitle
+        {
+            get
+            {
+                var dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
+                var mUTable = dataTableContainer["msm_LTSInit"];
+                return mUTable.TableDisplayName;
+            }
+        }
+
+        public override string TreeNodeClickEventName
+        {
+            get { return "topic://MouseModule/CsEditorViewsActive"; }
+        }
+
+        public override string ActivateViewName
+        {
+            get { return "LTSInitEditorView"; }
+        }
+
+        public override List<string> RelativeDBTables
+        {
+            get
+            {
+                var result = new List<string>();
+                return result;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
+
+namespace LANNOLOR.Amelia.Navigator.BackNodes
+{
+    public class LTSJobNode : SetupDBBackNodeBase
+    {
+        #region Constructors
+        public LTSJobNode(IBackNode parentNode)
+            : base(parentNode)
+        { }
+        #endregion
+
+        #region Properties
+
+        public override string NodeSectionName
+        {
+            get { return "JobList"; }
+        }
+
+        public override string TreeNodeTitle
+        {
+            get
+            {
+                var dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
+                var mUTable = dataTableContainer["msm_LTSJobStart"];
+                return mUTable.TableDisplayName;
+            }
+        }
+
+        public override string TreeNodeClickEventName
+        {
+            get { return "topic://MouseModule/CsEditorViewsActive"; }
+        }
+
+        public override string ActivateViewName
+        {
+            get { return "LTSJobEditorView"; }
+        }
+
+        public override List<string> RelativeDBTables
+        {
+            get
+            {
+                return new List<string>() { "msm_LTSJobStart", "msm_LTSJobStop" };
+            }
+        }
+        #endregion
+    }
+}
