@@ -79,7 +79,8 @@ namespace LANNOLOR.Amelia.Navigator
         [EventSubscription("topic://SystemCommonModule/TreeNodeSubNodeChangedEvent", ThreadOption.UserInterface)]
         public void OnListTreeNodeSubNodeChanged(object sender, SubNodeChangedEventArgs e)
         {
-            View.UpdateListTreeNode(e.ChangedSubNodes as ISetupBackNode, e.Action);
+            foreach (var changedSubNode in e.ChangedSubNodes)
+                View.UpdateListTreeNode(changedSubNode as ISetupBackNode, e.Action);
         }
 
         [EventSubscription("topic://Shell/PreProjcetUpdated", ThreadOption.UserInterface)]

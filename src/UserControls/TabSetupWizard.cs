@@ -9,10 +9,8 @@ using LANNOLOR.Amelia.ProjectNodeData.Interface;
 using LANNOLOR.Amelia.ProjectNodeData.ProjectCommon;
 using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
 using LANNOLOR.Amelia.ProjectNodeData.SymbologyCommon;
-using LANNOLOR.Amelia.UserControlsCommon;
 using LANNOLOR.Projections;
 using Microsoft.Practices.CompositeUI;
-using LANNOLOR.MapSuite.UserControls.Symbology.Data.Interface;
 using Drawing = System.Drawing;
 
 namespace LANNOLOR.Amelia.Navigator.UserControls

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using LANNOLOR.Amelia.SharedModelComponents.SysShare;
 using LANNOLOR.Amelia.Infrastructure.Interface;
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
 using LANNOLOR.Amelia.ProjectNodeData.Interface;

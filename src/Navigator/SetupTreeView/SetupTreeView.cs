@@ -348,7 +348,7 @@ namespace LANNOLOR.Amelia.Navigator
                 if (treeViewSetup.SelectedBackNode is ISetupBackNode)
                 {
                     var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
-                    string treeNodeName = selBackNode.NodeSectionName;
+                    string treeNodeName = selBackNode.ActivateViewName;
                     switch (treeNodeName)
                     {
                         case "NodesEditorView":
@@ -387,7 +387,7 @@ namespace LANNOLOR.Amelia.Navigator
                 if (treeViewSetup.SelectedBackNode is ISetupBackNode)
                 {
                     var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
-                    string treeNodeName = selBackNode.NodeSectionName;
+                    string treeNodeName = selBackNode.ActivateViewName;
                     switch (treeNodeName)
                     {
                         case "NodesEditorView":
@@ -424,7 +424,7 @@ namespace LANNOLOR.Amelia.Navigator
             if (treeViewSetup.SelectedBackNode is ISetupBackNode)
             {
                 var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
-                string treeNodeName = selBackNode.NodeSectionName;
+                string treeNodeName = selBackNode.ActivateViewName;
                 string targetNode = "";
                 switch (treeNodeName)
                 {

@@ -153,7 +153,7 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
 
 
 
-        [EventPublication("topic://SystemCommonModule/TreeNodeSubNodeChangedEvent", PublicationScope.WorkItem)]
+        [EventPublication("topic://SystemCommonModule/TreeNodeSubNodeChangedEvent", PublicationScope.Global)]
         public event EventHandler<SubNodeChangedEventArgs> SubNodeChangedHandler;
 
         protected virtual void OnSubNodeChanged(IBackNode changedSubNode, ListNodeChangedAction type)
@@ -174,6 +174,7 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
 
         public void UpdateListBackNode(int index, ListNodeChangedAction action, object[] extInfo)
         {
+            UpdateListBackNode(extInfo != null && extInfo.Length > 0 ? extInfo[0] as string : null, index, action);
         }
     }
 }

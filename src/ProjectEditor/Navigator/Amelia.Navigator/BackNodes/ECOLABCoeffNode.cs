@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
 using LANNOLOR.Amelia.Navigator.BackNodes;
 using LANNOLOR.Amelia.Navigator.Constants;
-using LANNOLOR.Amelia.Sewer;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
-using LANNOLOR.Amelia.Sewer.BC.IF;
-using LANNOLOR.Amelia.SharedComponents.Extensions;
 
 namespace LANNOLOR.Amelia.Navigator.BackNodes
 {

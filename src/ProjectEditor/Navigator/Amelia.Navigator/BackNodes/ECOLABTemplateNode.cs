@@ -1,14 +1,8 @@
 using System.Collections.Generic;
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
 using LANNOLOR.Amelia.Navigator.Constants;
-using LANNOLOR.Amelia.Sewer;
-using LANNOLOR.Amelia.Sewer.BC;
-using LANNOLOR.Amelia.Sewer.RR;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
-using LANNOLOR.Amelia.Sewer.BC.IF;
-using LANNOLOR.Amelia.Sewer.IF;
-using LANNOLOR.Amelia.SharedComponents.Extensions;
 
 namespace LANNOLOR.Amelia.Navigator.BackNodes
 {

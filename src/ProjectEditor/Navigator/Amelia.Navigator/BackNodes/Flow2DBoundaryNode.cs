@@ -1,9 +1,5 @@
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
-using LANNOLOR.Amelia.ProjectNodeData.FloodingProjectNodeData.ProjectFlow2DModel;
 using LANNOLOR.Amelia.Navigator.Constants;
-using LANNOLOR.Amelia.Flooding.Flow2D;
-using LANNOLOR.Amelia.SharedComponents.Constant;
-using LANNOLOR.Amelia.ProjectNodeData.FloodingProjectNodeData;
 
 namespace LANNOLOR.Amelia.Navigator.BackNodes
 {

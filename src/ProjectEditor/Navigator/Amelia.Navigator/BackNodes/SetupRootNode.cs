@@ -1,21 +1,11 @@
 using System;
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
 using LANNOLOR.Amelia.Navigator.Interface;
-using LANNOLOR.Amelia.ProjectNodeData.FloodingProjectNodeData;
 using LANNOLOR.Amelia.ProjectNodeData.Interface;
-using LANNOLOR.Amelia.Sewer;
-using LANNOLOR.Amelia.Sewer.BC;
-using LANNOLOR.Amelia.Sewer.RR;
 using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
 using LANNOLOR.Amelia.Flooding;
-using LANNOLOR.Amelia.Flooding.IF;
 using LANNOLOR.Amelia.Navigator.Constants;
-using LANNOLOR.Amelia.SharedComponents.Constant;
-using LANNOLOR.Amelia.SharedComponents.Extensions;
-using LANNOLOR.Amelia.SharedComponents.Service;
 using Microsoft.Practices.CompositeUI.EventBroker;
-using LANNOLOR.Amelia.Flooding.Flow;
-using LANNOLOR.Amelia.Flooding.Flow2D;
 
 namespace LANNOLOR.Amelia.Navigator.BackNodes
 {

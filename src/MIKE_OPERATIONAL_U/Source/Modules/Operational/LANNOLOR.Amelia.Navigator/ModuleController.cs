@@ -14,7 +14,6 @@ using LANNOLOR.Amelia.Navigator.Views.ValidationView;
 using LANNOLOR.Amelia.ProjectLoaderPFS.Interface.Service;
 using LANNOLOR.Amelia.ProjectNodeData.Interface;
 using LANNOLOR.Amelia.ProjectNodeData.ProjectCommon;
-using DevExpress.XtraBars;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.Collections;
 using Microsoft.Practices.CompositeUI.EventBroker;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LANNOLOR.Amelia.Infrastructure.Interface;
 using LANNOLOR.Amelia.ProjectNodeData.Interface;
 using LANNOLOR.Amelia.ProjectNodeData.SymbologyCommon;
-using LANNOLOR.MapSuite.UserControls.Symbology.Data.Interface;
 using LANNOLOR.Amelia.Navigator.Properties;
 using LANNOLOR.Projections;
 

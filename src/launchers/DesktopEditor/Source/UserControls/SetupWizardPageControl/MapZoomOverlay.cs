@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using LANNOLOR.MapSuite.UserControls.Symbology.Data.Interface;
 using ThinkGeo.MapSuite.DesktopEdition;
 
 namespace LANNOLOR.Amelia.Navigator.UserControls.SetupWizardPageControl

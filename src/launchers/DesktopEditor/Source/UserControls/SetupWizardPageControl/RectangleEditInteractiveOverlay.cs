@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using LANNOLOR.MapSuite.UserControls.Symbology.Data.Interface;
 using ThinkGeo.MapSuite.Core;
 using ThinkGeo.MapSuite.DesktopEdition;
 

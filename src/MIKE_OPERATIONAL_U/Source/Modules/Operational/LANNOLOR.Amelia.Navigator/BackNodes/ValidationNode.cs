@@ -1,6 +1,5 @@
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
 using LANNOLOR.Amelia.Navigator.Constants;
-using LANNOLOR.Amelia.ProjectNodeData.Interface.ValidationSupports;
 
 namespace LANNOLOR.Amelia.Navigator.BackNodes
 {

@@ -1,7 +1,6 @@
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
 using LANNOLOR.Amelia.Navigator.Constants;
 using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
-using LANNOLOR.Amelia.ProjectNodeData.Interface.ValidationSupports;
 
 namespace LANNOLOR.Amelia.Navigator.BackNodes
 {
