@@ -483,6 +483,7 @@ namespace LANNOLOR.Amelia.Navigator
         private void TreeViewSetupOnAfterLabelEdit(object sender, NodeLabelEditEventArgs nodeLabelEditEventArgs)
         {
             treeViewSetup.LabelEdit = false;
+            if (nodeLabelEditEventArgs.Label == null) return;
 
             _presenter.RenameScenario(nodeLabelEditEventArgs.Node.Tag as ScenarioNode, nodeLabelEditEventArgs.Label);
         }
