@@ -130,7 +130,7 @@ namespace LANNOLOR.Amelia.Navigator.Tests
         }
 
         /// <summary>
-        /// Runs the action and answers each modal dialog it opens; returns the dialogs' captions.
+        /// Runs the action and answers each modal dialog it opens; returns each dialog's caption, with a message box's text.
         /// </summary>
         public static List<string> AnswerDialogs(Action action, Func<Form, DialogResult> answer)
         {
@@ -142,7 +142,8 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && answered.Add(f)).ToList())
                     {
-                        captions.Add(form.Text);
+                        FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        captions.Add(message == null ? form.Text : form.Text + ": " + message.GetValue(form));
                         form.DialogResult = answer(form);
                     }
                 };

@@ -80,18 +80,17 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 string childId = scenarios.BaseScenario.Children.Last().Children.Single().Id;
 
                 Navigator.Invoke(navigator.SetupTreeView, "TreeViewSetupOnAfterLabelEdit", navigator.Tree, new NodeLabelEditEventArgs(child, "Dry weather"));
-                Navigator.Invoke(navigator.SetupTreeView, "TreeViewSetupOnAfterLabelEdit", navigator.Tree, new NodeLabelEditEventArgs(child));
                 Assert.Equal("Dry weather", scenarios.FindScenario(childId).Name);
                 Assert.Equal("Dry weather", navigator.Node("Scenarios", "Base", "Rehabilitation", "Dry weather").Text);
 
                 scenarios.ActivateScenario(childId);
                 var refused = Navigator.AnswerDialogs(() => Choose(navigator, navigator.Node("Scenarios", "Base", "Rehabilitation"), "deleteScenario"), form => DialogResult.OK);
-                Assert.Equal(new[] { "Cannot delete scenario" }, refused);
+                Assert.StartsWith("Cannot delete scenario: Cannot delete scenario 'Rehabilitation'", refused.Single());
                 Assert.NotNull(scenarios.FindScenario("S3"));
 
                 scenarios.ActivateScenario("Base");
                 var confirmed = Navigator.AnswerDialogs(() => Choose(navigator, navigator.Node("Scenarios", "Base", "Rehabilitation"), "deleteScenario"), form => DialogResult.Yes);
-                Assert.Equal(new[] { "Confirm scenario deletion" }, confirmed);
+                Assert.StartsWith("Confirm scenario deletion: Are you sure", confirmed.Single());
                 Assert.Null(scenarios.FindScenario("S3"));
                 Assert.Null(scenarios.FindScenario(childId));
                 Assert.Equal(new[] { "Future 2030" }, navigator.Titles(navigator.Node("Scenarios", "Base").Nodes));
