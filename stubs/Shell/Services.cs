@@ -6,7 +6,9 @@ using System.Linq;
 using LANNOLOR.Amelia.CSEditors.Interface.Services;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.Flooding.Interface.Services;
+using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
 using LANNOLOR.Amelia.MapView.Interface.Services;
+using LANNOLOR.Amelia.Navigator.BackNodes;
 using LANNOLOR.Amelia.ProjectLoaderPFS.Interface.Service;
 using LANNOLOR.Amelia.ProjectNodeData.Interface;
 using LANNOLOR.Amelia.ProjectNodeData.ProjectCommon;
@@ -160,42 +162,27 @@ namespace Shell
     }
 
     /// <summary>
-    /// The table editors module: which of its editor views shows a table.
+    /// The table editors module: its editor views of a table are the ones the setup nodes of that table open.
     /// </summary>
     public class CsEditorAccessor : ICsEditorAccessor
     {
-        private static readonly Dictionary<string, string> ViewsByTable = new Dictionary<string, string>
+        private readonly Func<IBackNode> _setupRootNode;
+
+        public CsEditorAccessor(Func<IBackNode> setupRootNode)
         {
-            { "msm_Node", "NodesEditorView" }, { "msm_Link", "LinksEditorView" }, { "msm_Pump", "PumpsEditorView" },
-            { "msm_Weir", "WeirsEditorView" }, { "msm_Orifice", "OrificesEditorView" }, { "msm_Valve", "ValvesEditorView" },
-            { "msm_CurbInlet", "CurbInletEditor" }, { "ms_CRS", "CRSEditorView" }, { "ms_CRSD", "CRSEditorView" },
-            { "msm_Catchment", "CatchmentsEditorView" }, { "msm_CatchCon", "CatchmentConnectionsEditorView" },
-            { "msm_LIDcontrol", "LIDControlEditorView" }, { "msm_LIDusage", "LIDUsageEditorView" },
-            { "msm_HParA", "CatParamModelAEditorView" }, { "msm_HParB", "CatParamModelBEditoView" },
-            { "msm_HParC", "CatParamModelCEditorView" }, { "msm_HParRDII", "CatParamModelRDIEditor" },
-            { "msm_BBoundary", "HdBoundaryConditionEditorView" }, { "msm_WQBoundaryProperties", "WaterQualityPropertiesEditor" },
-            { "msm_LoadPoint", "LoadPointsEditorView" }, { "ms_DPPattern", "DiurnalPatternEditorView" },
-            { "ms_DPPatternD", "DiurnalPatternEditorView" }, { "ms_DPProfile", "CyclicProfilesEditorView" },
-            { "ms_DPProfileD", "CyclicProfilesEditorView" }, { "ms_DPSchedule", "DPScheduleEditorView" },
-            { "ms_DPSpecDay", "DPSpecialDayEditorView" }, { "ms_Tab", "CurvesRelationsEditorView" }, { "ms_TabD", "CurvesRelationsEditorView" },
-            { "ms_Material", "MaterialsEditorView" }, { "msm_LossPar", "HeadlossEditor" }, { "msm_OnGrade", "OnGradeCapturesEditorView" },
-            { "msm_RTC", "ControlsEditorView" }, { "msm_RTCRule", "ControlsEditorView" }, { "msm_RTCSensor", "SensorsEditorView" },
-            { "msm_RTCPID", "PIDParametersEditorView" }, { "msm_LTSInit", "LTSInitEditorView" }, { "msm_LTSJobStart", "LTSJobEditorView" },
-            { "msm_LTSJobStop", "LTSJobEditorView" }, { "msm_LTSRunS", "LTSRunSEditorView" }, { "msm_LTSRunM", "LTSRunMEditorView" },
-            { "msm_LTSResult", "LTSResultEditorView" }, { "msm_LTSResultLocal", "LTSResultEditorView" },
-            { "msm_ADComponent", "ADComponentEditorView" }, { "msm_ADComponentIni", "ADComponentIniEditorView" },
-            { "msm_ADDispersionLocal", "ADDispersionEditorView" }, { "msm_SWQPollutant", "SWQPollutantEditorView" },
-            { "msm_ECOLABTemplate", "ECOLABTemplateEditorView" }, { "msm_ECOLABComponent", "ECOLABComponentEditorView" },
-            { "msm_ECOLABForcing", "ECOLABForcingEditorView" }, { "msm_ECOLABCoeff", "ECOLABCoeffEditorView" },
-            { "m_Station", "StationEditorView" }, { "m_Measurement", "MeasurementEditorView" }, { "msm_RS", "UserOutputEditorView" },
-            { "msm_HtmlSummary", "HtmlSummaryEditorView" }, { "msm_HDProject", "HDSimulationEditorView" },
-            { "msm_RRProject", "RunoffSimulationEditorView" }
-        };
+            _setupRootNode = setupRootNode;
+        }
 
         public string[] GetViewNameFromTable(string tableName)
         {
-            string view;
-            return tableName != null && ViewsByTable.TryGetValue(tableName, out view) ? new[] { view } : new string[0];
+            IBackNode root = _setupRootNode();
+            if (root == null)
+            {
+                return new string[0];
+            }
+            return ProjectRootNode.Walk(root).OfType<SetupDBBackNodeBase>()
+                .Where(node => node.RelativeDBTables != null && node.RelativeDBTables.Contains(tableName))
+                .Select(node => node.ActivateViewName).Distinct().ToArray();
         }
     }
 

@@ -48,7 +48,7 @@ namespace Shell
             UndoRedoManager = new UndoRedoManager();
             SymbologyDataAccessor = new SymbologyDataAccessor();
             MapViewAccessor = new MapViewAccessor();
-            CsEditorAccessor = new CsEditorAccessor();
+            CsEditorAccessor = new CsEditorAccessor(() => SetupRootNode);
             FloodingService = new FloodingService();
             DatabaseService = new DatabaseService();
             RootWorkItem.Services.Add<IDataTableContainer>(DataTableContainer);
