@@ -133,7 +133,7 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
             }
         }
 
-        internal void AddSubscription(object subscriber, MethodInfo handler, WorkItem workItem, ThreadOption thread)
+        internal void AddSubscription(object subscriber, MethodInfo handler, WorkItem workItem)
         {
             _subscriptions.Add(new Subscription(subscriber, handler, workItem, SynchronizationContext.Current));
         }

@@ -122,7 +122,7 @@ namespace Microsoft.Practices.CompositeUI
                 foreach (EventSubscriptionAttribute subscription in method.GetCustomAttributes(typeof(EventSubscriptionAttribute), true))
                 {
                     EventTopic topic = EventTopics[subscription.Topic];
-                    topic.AddSubscription(item, method, this, subscription.Thread);
+                    topic.AddSubscription(item, method, this);
                     tearDowns.Add(() => topic.RemoveSubscriptions(item));
                 }
             }

@@ -438,6 +438,7 @@ namespace LANNOLOR.Amelia.Navigator.UserControls.SetupWizardPageControl
             // 
             // tableLayoutPanel1
             // 
+            tableLayoutPanel1.AutoScroll = true;
             tableLayoutPanel1.ColumnCount = 1;
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             tableLayoutPanel1.Controls.Add(groupBoxMode, 0, 0);
@@ -505,7 +506,7 @@ namespace LANNOLOR.Amelia.Navigator.UserControls.SetupWizardPageControl
             groupBoxDatabase.Margin = new Padding(8, 10, 2, 2);
             groupBoxDatabase.Name = "groupBoxDatabase";
             groupBoxDatabase.Padding = new Padding(2);
-            groupBoxDatabase.Size = new System.Drawing.Size(563, 240);
+            groupBoxDatabase.Size = new System.Drawing.Size(563, 215);
             groupBoxDatabase.TabIndex = 1;
             groupBoxDatabase.TabStop = false;
             groupBoxDatabase.Text = "Database Setting";
@@ -588,7 +589,7 @@ namespace LANNOLOR.Amelia.Navigator.UserControls.SetupWizardPageControl
             panelPostGIS.Location = new System.Drawing.Point(6, 55);
             panelPostGIS.Margin = new Padding(2);
             panelPostGIS.Name = "panelPostGIS";
-            panelPostGIS.Size = new System.Drawing.Size(550, 175);
+            panelPostGIS.Size = new System.Drawing.Size(550, 165);
             panelPostGIS.TabIndex = 3;
             // 
             // labelServerName
@@ -705,7 +706,7 @@ namespace LANNOLOR.Amelia.Navigator.UserControls.SetupWizardPageControl
             groupBoxModules.Controls.Add(radioButtonCollectionSystem);
             groupBoxModules.Controls.Add(radioButtonWaterDistribution);
             groupBoxModules.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            groupBoxModules.Location = new System.Drawing.Point(8, 349);
+            groupBoxModules.Location = new System.Drawing.Point(8, 324);
             groupBoxModules.Margin = new Padding(8, 10, 2, 2);
             groupBoxModules.Name = "groupBoxModules";
             groupBoxModules.Padding = new Padding(2);
