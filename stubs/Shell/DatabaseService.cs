@@ -21,11 +21,6 @@ namespace Shell
         }
 
         /// <summary>
-        /// The message of the last failure, or null.
-        /// </summary>
-        public string LastError { get; private set; }
-
-        /// <summary>
         /// SQLite: a new database can be made in the folder, or the existing file is an SQLite database.
         /// PostGIS: the server accepts the user (to the named database, or the server's maintenance database for a new one).
         /// </summary>
@@ -118,17 +113,15 @@ namespace Shell
             });
         }
 
-        private bool Try(Action action)
+        private static bool Try(Action action)
         {
-            LastError = null;
             try
             {
                 action();
                 return true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                LastError = e.Message;
                 return false;
             }
         }

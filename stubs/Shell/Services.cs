@@ -38,11 +38,6 @@ namespace Shell
 
         public bool IsModified { get; set; }
 
-        public bool IsOpen
-        {
-            get { return _projectData != null; }
-        }
-
         public void Open(ProjectRootData projectData)
         {
             ProjectGlobalOptions options = ProjectRootNodeData.GlobalOptions;
