@@ -6,6 +6,7 @@ using LANNOLOR.Amelia.DataModule.Interface.EventArgs;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.Infrastructure.Interface;
 using LANNOLOR.Amelia.Infrastructure.Interface.Enum;
+using LANNOLOR.Amelia.Navigator.BackNodes;
 using LANNOLOR.Amelia.Navigator.Interface;
 using LANNOLOR.Amelia.Navigator.Interface.Services;
 using LANNOLOR.Amelia.Navigator.Services;
@@ -49,6 +50,23 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 Assert.True(((ISetupBackNode)navigator.Node("Network", "Orifices").Tag).IsValid);
             }
         }
+
+        [Fact]
+        public void AFlagDeepInABranchMarksTheWholeBranchAndTheRootTakesAFlag()
+        {
+            using (var navigator = new Navigator())
+            {
+                SetupRootNode root = navigator.Shell.SetupRootNode;
+                ISetupBackNode resultSpecification = root.Result2DResultsNode.ParentNode as ISetupBackNode;
+                navigator.Tree.SelectedNode = navigator.Node("Result specification", "2D results");
+
+                ((ISetupBackNode)root.Result2DResultsNode.GetSubNode(0)).IsValid = false;
+                root.IsValid = false;
+
+                Assert.False(root.Result2DResultsNode.IsValid);
+                Assert.False(resultSpecification.IsValid);
+            }
+        }
     }
 
     public class LayerMenuTests
@@ -77,6 +95,25 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 Assert.True(linksLayer.LabelVisible);
                 Assert.Equal(2, navigator.Fired("topic://Symbology/GeoPropertiesModified").Count);
                 Assert.Equal("NodesLayer", ((EventArgs<string>)navigator.Fired("topic://Symbology/SelectSymbologyTreeNode").Single()).Data);
+            }
+        }
+
+        [Fact]
+        public void TheLayerMenuOfCatchmentConnectionsActsOnTheirLayer()
+        {
+            using (var navigator = new Navigator())
+            {
+                ProjectBasicLayerProperty layer = navigator.Shell.SymbologyDataAccessor.Layers["CatchConnsLayer"];
+                TreeNode connections = navigator.Node("Catchments", "Catchment connections");
+                bool shown = layer.ShowSymbol;
+
+                Choose(navigator, connections, "showLayer");
+                Choose(navigator, connections, "showLabels");
+                Choose(navigator, connections, "showSymbologyEditor");
+
+                Assert.Equal(!shown, layer.ShowSymbol);
+                Assert.True(layer.LabelVisible);
+                Assert.Equal("CatchConnsLayer", ((EventArgs<string>)navigator.Fired("topic://Symbology/SelectSymbologyTreeNode").Single()).Data);
             }
         }
 

@@ -37,6 +37,8 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 Assert.Equal(items.Count, grid.Rows.Count);
                 Assert.False(SplashScreenManager.IsSplashFormVisible);
                 DataGridViewRow node = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Location"].Value == "Node N5");
+                IValidationItem link = items.First(i => i.LocationTable == "msm_Link");
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["Location"].Value == "Link " + link.MUID + ", chainage " + link.Chainage.ToString("0.0"));
                 Assert.Equal("Error", node.Cells["Type"].Value);
                 Assert.Equal(Color.Red, node.DefaultCellStyle.BackColor);
                 Assert.Equal(Color.Yellow, grid.Rows.Cast<DataGridViewRow>().Last().DefaultCellStyle.BackColor);
@@ -60,6 +62,8 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 DataGridViewRow ok = Grid(view).Rows.Cast<DataGridViewRow>().Single();
                 Assert.IsAssignableFrom<Image>(ok.Cells[Navigator.Field<DataGridViewColumn>(view, "statusColumn").Index].Value);
                 Assert.False(Grid(view).Columns["Type"].Visible);
+                Navigator.Invoke(view, "CellDoubleClick", view, new DataGridViewCellEventArgs(0, ok.Index));
+                Assert.Empty(navigator.Fired("topic://MouseModule/CsEditorViewsActive"));
             }
         }
 
@@ -71,6 +75,7 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 ValidationView view = RunValidation(navigator);
                 int row = Grid(view).Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Location"].Value == "Node N5").Index;
 
+                Navigator.Invoke(view, "CellDoubleClick", view, new DataGridViewCellEventArgs(0, -1));
                 Navigator.Invoke(view, "CellDoubleClick", view, new DataGridViewCellEventArgs(0, row));
 
                 var editor = (DataEventArgs<List<string>>)navigator.Fired("topic://MouseModule/CsEditorViewsActive").Single();

@@ -414,7 +414,7 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
         {
             IBackNode rootNode = this;
 
-            while (rootNode.ParentNode.ParentNode == RootBackNode)
+            while (rootNode.ParentNode != null && rootNode.ParentNode != RootBackNode)
             {
                 rootNode = rootNode.ParentNode;
             }

@@ -372,6 +372,13 @@ namespace LANNOLOR.Amelia.Navigator
                                 catchSymbol.ShowSymbol = !showLayerToolStripMenuItem.Checked;
                             }
                             break;
+                        case "CatchmentConnectionsEditorView":
+                            var catchConnSymbol = accessor.GetBackNodeData("CatchConnsLayer") as LANNOLOR.Amelia.ProjectNodeData.SymbologyCommon.ProjectBasicPolygonProperty;
+                            if (catchConnSymbol != null)
+                            {
+                                catchConnSymbol.ShowSymbol = !showLayerToolStripMenuItem.Checked;
+                            }
+                            break;
                     }
                 }
             }
@@ -412,6 +419,14 @@ namespace LANNOLOR.Amelia.Navigator
                             }
 
                             break;
+                        case "CatchmentConnectionsEditorView":
+                            var catchConnSymbol = accessor.GetBackNodeData("CatchConnsLayer") as LANNOLOR.Amelia.ProjectNodeData.SymbologyCommon.ProjectBasicPolygonProperty;
+                            if (catchConnSymbol != null)
+                            {
+                                catchConnSymbol.LabelVisible = !showLabelsToolStripMenuItem.Checked;
+                            }
+
+                            break;
                     }
                 }
             }
@@ -437,6 +452,10 @@ namespace LANNOLOR.Amelia.Navigator
 
                     case "CatchmentsEditorView":
                         targetNode = "CatchmentsLayer";
+                        break;
+
+                    case "CatchmentConnectionsEditorView":
+                        targetNode = "CatchConnsLayer";
                         break;
                 }
 

@@ -172,7 +172,7 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
                         row.Cells["Location"].Value = @"Node " + validationItem.MUID;
                         break;
                     case "msm_Link":
-                        row.Cells["Location"].Value = $@"Link {validationItem.MUID}, chainage {validationItem.Chainage:0:0}";
+                        row.Cells["Location"].Value = $@"Link {validationItem.MUID}, chainage {validationItem.Chainage:0.0}";
                         break;
                     case "msm_BBoundary":
                         row.Cells["Location"].Value = $@"Boundary {validationItem.MUID}";
@@ -209,7 +209,13 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
 
         private void CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
+
             var row = dataGridViewMessages.Rows[e.RowIndex];
+            if (row.Cells["validationItemIndex"].Value == null)
+                return;
+
             var validationItem = _validationItems[Convert.ToInt32(row.Cells["validationItemIndex"].Value)];
 
             var csEditorAccessor = _presenter.WorkItem.Services.Get<ICsEditorAccessor>(true);
