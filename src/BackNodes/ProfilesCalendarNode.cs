@@ -14,8 +14,7 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
 
         #region Properties
         /// <summary>
-        /// Gets the name of a type that is contained in the workitem of the relevant Editor command control.
-        /// The type is a DataTable that allows tracking checked out data from database.
+        /// Gets the name of the node section.
         /// </summary>
         /// <returns></returns>
         public override string NodeSectionName
