@@ -120,8 +120,8 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
                 {
                     if (index > 0 && index < Children.Count)
                     {
-                        var schematizationNode = (T)Children[index];
-                        MoveUpNode(schematizationNode, index);
+                        var moveUpNode = (T)Children[index];
+                        MoveUpNode(moveUpNode, index);
                     }
 
                     break;
@@ -131,8 +131,8 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
                 {
                     if (index >= 0 && index < Children.Count - 1)
                     {
-                        var schematizationNode = (T)Children[index];
-                        MoveDownNode(schematizationNode, index);
+                        var moveDownNode = (T)Children[index];
+                        MoveDownNode(moveDownNode, index);
                     }
 
                     break;
@@ -142,8 +142,8 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
                 {
                     if (index >= 0 && index < Children.Count)
                     {
-                        var schematizationNode = (T)Children[index];
-                        RenameSubNode(schematizationNode, subNodeItemName);
+                        var renameNode = (T)Children[index];
+                        RenameSubNode(renameNode, subNodeItemName);
                     }
 
                     break;

@@ -326,9 +326,9 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
         {
             bool curVisible = CheckNodeVisibleRegular();
 
-            var isParentoordinatenode = ((ParentNode as SetupBackNodeBase) != null ) ? (ParentNode as SetupBackNodeBase).Visible : true;
+            var parentVisible = ((ParentNode as SetupBackNodeBase) != null ) ? (ParentNode as SetupBackNodeBase).Visible : true;
 
-            bool bCurVis = (curVisible == false) ? false : isParentoordinatenode;
+            bool bCurVis = (curVisible == false) ? false : parentVisible;
 
             if (bCurVis != _visible)
             {
@@ -370,11 +370,11 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
                 throw new System.ArgumentNullException("backNode");
             }
 
-            bool bMyValidCurVis = setupBackNode.CheckNodeValidationRegular();
+            bool nodeValid = setupBackNode.CheckNodeValidationRegular();
 
             if (setupBackNode.ParentNode != RootBackNode)
             {
-                bMyValidCurVis = bMyValidCurVis && setupBackNode.IsValid;
+                nodeValid = nodeValid && setupBackNode.IsValid;
             }
 
             if (setupBackNode.GetSubNodeCount() > 0)
@@ -385,14 +385,14 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
 
                     if (baseNode.IsValid == false || baseNode.Touched == true)
                     {
-                        bMyValidCurVis &= _CheckNodeAndSubNode(baseNode);
+                        nodeValid &= _CheckNodeAndSubNode(baseNode);
                     }
                 }
             }
 
-            setupBackNode.IsValid = bMyValidCurVis;
+            setupBackNode.IsValid = nodeValid;
 
-            return bMyValidCurVis;
+            return nodeValid;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
         #region Fields
         private int _modulesNumber=2;
         private int _moudlesType=3;
-        private bool _flag=true;
+        private bool _show=true;
         #endregion
         #region Messages
         /// <summary>
@@ -53,12 +53,12 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
 
         public bool Show
         {
-            get { return _flag; }
+            get { return _show; }
             set
             {
-                if (_flag != value)
+                if (_show != value)
                 {
-                    _flag = value;
+                    _show = value;
                    
                 }
             }

@@ -20,8 +20,8 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
             get
             {
                 IDataTableContainer dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
-                IMUTable statisticsTabe = dataTableContainer["msm_LTSInit"];
-                return statisticsTabe.TableDisplayName;
+                IMUTable initConditionsTable = dataTableContainer["msm_LTSInit"];
+                return initConditionsTable.TableDisplayName;
             }
         }
 

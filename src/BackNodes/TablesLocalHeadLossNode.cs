@@ -21,8 +21,8 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
             get
             {
                 IDataTableContainer dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
-                IMUTable localHeadLosessTable = dataTableContainer["msm_LossPar"];
-                return localHeadLosessTable.TableDisplayName;
+                IMUTable localHeadLossesTable = dataTableContainer["msm_LossPar"];
+                return localHeadLossesTable.TableDisplayName;
             }
         }
 

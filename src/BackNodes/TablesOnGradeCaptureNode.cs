@@ -20,8 +20,8 @@ namespace LANNOLOR.Amelia.Navigator.BackNodes
             get
             {
                 IDataTableContainer dataTableContainer = WorkItem.Services.Get<IDataTableContainer>(true);
-                IMUTable interpolationsTable = dataTableContainer["msm_OnGrade"];
-                return interpolationsTable.TableDisplayName;
+                IMUTable onGradeCapturesTable = dataTableContainer["msm_OnGrade"];
+                return onGradeCapturesTable.TableDisplayName;
             }
         }
 
