@@ -67,11 +67,11 @@ namespace LANNOLOR.Amelia.Navigator
         {
             ValidationView view = WorkItem.SmartParts.AddNew<ValidationView>(ViewNames.ValidationView);
             view.Dock = DockStyle.Fill;
-            SetupTreeView moduleStatusManager = WorkItem.SmartParts.AddNew<SetupTreeView>(ViewNames.SetupTreeView);
+            SetupTreeView setupTreeView = WorkItem.SmartParts.AddNew<SetupTreeView>(ViewNames.SetupTreeView);
             IWorkspace leftWorkspace = WorkItem.Workspaces["LeftTabWorkspace"];
             if (leftWorkspace!=null)
             {
-               leftWorkspace.Show(moduleStatusManager); 
+               leftWorkspace.Show(setupTreeView); 
             }
         }
 
@@ -83,7 +83,7 @@ namespace LANNOLOR.Amelia.Navigator
         public void HookModuleToProjectRoot(object sender, HookModuleEventArgs arg)
         {
             SetupRootNode setupRootNode = new SetupRootNode(null);
-            ((IBackNode) arg.RootBackNode).AddSubNode(setupRootNode);
+            arg.RootBackNode.AddSubNode(setupRootNode);
             
             // set Mike project model type by consumer
             arg.RootBackNode.AttachModuleRootNode(ProjectFileReaderEnum.MakePfsDocument, ModuleRootNodeModelType.SimulationSetup, setupRootNode);

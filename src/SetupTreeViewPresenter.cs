@@ -158,7 +158,7 @@ namespace LANNOLOR.Amelia.Navigator
                 var n = setupBackNode.GetSubNode(i) as ISetupBackNode;
                 if (n != null)
                 {
-                    (n as SetupBackNodeBase).CheckNodeVisibility();
+                    n.CheckNodeVisibility();
                     InitialBackNodeVisibility(n);
                 }
             }
@@ -245,8 +245,8 @@ namespace LANNOLOR.Amelia.Navigator
                         _activeScenarioNode.Bold = false;
                         View.UpdateTreeNode(_activeScenarioNode);
                     }
-                    var d = WorkItem.Services.Get<IDataTableContainer>();
-                    var scenario = d.DataSource.ScenarioManager.ActiveScenario;
+                    var dataTableContainer = WorkItem.Services.Get<IDataTableContainer>();
+                    var scenario = dataTableContainer.DataSource.ScenarioManager.ActiveScenario;
                     _activeScenarioNode = FindScenarioNode(scenario.Id);
                     _activeScenarioNode.Bold = true;
                     View.UpdateTreeNode(_activeScenarioNode);

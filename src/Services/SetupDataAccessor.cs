@@ -103,15 +103,13 @@ namespace LANNOLOR.Amelia.Navigator.Services
 
         public string GetMapProjectionString()
         {
-            IProjectData tempData = GetBackNodeData("CoorSys");
-            ProjectCoordinateSystemData csData = (ProjectCoordinateSystemData) tempData;
+            ProjectCoordinateSystemData csData = (ProjectCoordinateSystemData)GetBackNodeData("CoorSys");
             return csData.MapProjection;
         }
 
         public void SetMapProjectionString(string projStr)
         {
-            IProjectData tempData = GetBackNodeData("CoorSys");
-            ProjectCoordinateSystemData csData = (ProjectCoordinateSystemData)tempData;
+            ProjectCoordinateSystemData csData = (ProjectCoordinateSystemData)GetBackNodeData("CoorSys");
             csData.MapProjection = projStr;
         }
 
