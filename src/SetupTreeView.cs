@@ -348,8 +348,8 @@ namespace LANNOLOR.Amelia.Navigator
                 if (treeViewSetup.SelectedBackNode is ISetupBackNode)
                 {
                     var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
-                    string treeNodeName = selBackNode.ActivateViewName;
-                    switch (treeNodeName)
+                    string viewName = selBackNode.ActivateViewName;
+                    switch (viewName)
                     {
                         case "NodesEditorView":
                             var nodeSymbol = accessor.GetBackNodeData("NodesLayer") as LANNOLOR.Amelia.ProjectNodeData.SymbologyCommon.ProjectBasicPointProperty;
@@ -394,8 +394,8 @@ namespace LANNOLOR.Amelia.Navigator
                 if (treeViewSetup.SelectedBackNode is ISetupBackNode)
                 {
                     var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
-                    string treeNodeName = selBackNode.ActivateViewName;
-                    switch (treeNodeName)
+                    string viewName = selBackNode.ActivateViewName;
+                    switch (viewName)
                     {
                         case "NodesEditorView":
                             var nodeSymbol = accessor.GetBackNodeData("NodesLayer") as LANNOLOR.Amelia.ProjectNodeData.SymbologyCommon.ProjectBasicPointProperty;
@@ -439,9 +439,9 @@ namespace LANNOLOR.Amelia.Navigator
             if (treeViewSetup.SelectedBackNode is ISetupBackNode)
             {
                 var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
-                string treeNodeName = selBackNode.ActivateViewName;
+                string viewName = selBackNode.ActivateViewName;
                 string targetNode = "";
-                switch (treeNodeName)
+                switch (viewName)
                 {
                     case "NodesEditorView":
                         targetNode = "NodesLayer";
@@ -562,14 +562,13 @@ namespace LANNOLOR.Amelia.Navigator
             _treeNodeStatus.Clear();
             try
             {
-                object data = layoutService["Navigator", "SetupTreeView"];
-                string strData = data as string;
+                string strData = layoutService["Navigator", "SetupTreeView"] as string;
 
                 if (!string.IsNullOrEmpty(strData))
                 {
-                    var stringArr = Convert.FromBase64String(strData);
+                    var bytes = Convert.FromBase64String(strData);
 
-                    using (MemoryStream stream = new MemoryStream(stringArr))
+                    using (MemoryStream stream = new MemoryStream(bytes))
                     using (var reader = new BinaryReader(stream))
                     {
                         var status = new Dictionary<string, bool>();

@@ -161,10 +161,10 @@ namespace LANNOLOR.Amelia.Navigator.UserControls
                 ISetupBackNode child = backNode.GetSubNode(j) as ISetupBackNode;
                 if (child != null)
                 {
-                    TreeNode backNodeExistsInTree = nodes.Cast<TreeNode>().FirstOrDefault(
+                    TreeNode existingTreeNode = nodes.Cast<TreeNode>().FirstOrDefault(
                         n => (backNode.Visible && n.Tag == child));
 
-                    if (backNodeExistsInTree == null) // add it
+                    if (existingTreeNode == null) // add it
                     {
                         if (child.Visible)
                         {
@@ -184,7 +184,7 @@ namespace LANNOLOR.Amelia.Navigator.UserControls
                     }
                     else
                     {
-                        AddRemoveTreeNodeIfNecessary(child, backNodeExistsInTree.Nodes);
+                        AddRemoveTreeNodeIfNecessary(child, existingTreeNode.Nodes);
                     }
                 }
             }
