@@ -1,4 +1,3 @@
-using System;
 using LANNOLOR.Amelia.DbEditorCommon.BackNodeEditorBase;
 using LANNOLOR.Amelia.Infrastructure.Interface;
 using LANNOLOR.Amelia.Infrastructure.Interface.Interface;
@@ -17,7 +16,7 @@ namespace LANNOLOR.Amelia.Navigator.Views
         public override void OnContentControlDataChanged(object sender, ProjectDataPropertyChangedEventArgs e)
         {
             SetProjectFileModified(true);
-            WorkItem.EventTopics["topic://EventBrokerNode/SetupBackNodePropertyChanged"].Fire(CurrentBackNodeId, (EventArgs)(object)e, WorkItem, PublicationScope.Global);
+            WorkItem.EventTopics["topic://EventBrokerNode/SetupBackNodePropertyChanged"].Fire(CurrentBackNodeId, e, WorkItem, PublicationScope.Global);
         }
 
     }
