@@ -89,10 +89,10 @@ namespace LANNOLOR.Amelia.Navigator.UserControls
             var projectCoordinateSystemData = coordinateSystemUIControl.UIProjectData as ProjectCoordinateSystemData;
             if (projectCoordinateSystemData != null)
             {
-                var mapPorjection = projectCoordinateSystemData.MapProjection;
-                backgroundMap.UpdateBackgroundTypeRadioButton(mapPorjection);
+                var mapProjection = projectCoordinateSystemData.MapProjection;
+                backgroundMap.UpdateBackgroundTypeRadioButton(mapProjection);
                 // Local Cs -> Hide the background map page
-                var isLocal = string.IsNullOrEmpty(mapPorjection) || MapProjection.IsLocal(mapPorjection);
+                var isLocal = string.IsNullOrEmpty(mapProjection) || MapProjection.IsLocal(mapProjection);
                 if (isLocal)
                 {
                     // Remove the page if exit;

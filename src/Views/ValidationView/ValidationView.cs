@@ -62,10 +62,10 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
             labelTimeOfValidation.Text = DateTime.Now.ToString("H:mm:ss, d/M yyy");
 
             _validationItems = validationItems;
-            UpdateValitionList();
+            UpdateValidationList();
         }
 
-        private void UpdateValitionList()
+        private void UpdateValidationList()
         {
             dataGridViewMessages.Rows.Clear();
 
@@ -139,12 +139,12 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
             dataGridViewMessages.Columns[Text.Name].Visible = true;
             dataGridViewMessages.Columns[validationItemIndex.Name].Visible = true;
 
-            var validationItemRowIdx = 0;
+            var itemIndex = 0;
             foreach (var validationItem in _validationItems)
             {
                 if (_hideWarnings && validationItem.Type == ValidationItemType.Warning)
                 {
-                    validationItemRowIdx++;
+                    itemIndex++;
                     continue;
                 }
 
@@ -153,8 +153,8 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
                 var row = dataGridViewMessages.Rows[rowIdx];
 
                 row.Cells["Text"].Value = validationItem.Text;
-                row.Cells["validationItemIndex"].Value = validationItemRowIdx;
-                validationItemRowIdx++;
+                row.Cells["validationItemIndex"].Value = itemIndex;
+                itemIndex++;
                 if (validationItem.Type == ValidationItemType.Error)
                 {
                     row.Cells["Type"].Value = @"Error";
@@ -219,16 +219,16 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
             var validationItem = _validationItems[Convert.ToInt32(row.Cells["validationItemIndex"].Value)];
 
             var csEditorAccessor = _presenter.WorkItem.Services.Get<ICsEditorAccessor>(true);
-            var smtables = csEditorAccessor.GetViewNameFromTable(validationItem.LocationTable);
-            if (smtables == null || smtables.Length <= 0)
+            var viewNames = csEditorAccessor.GetViewNameFromTable(validationItem.LocationTable);
+            if (viewNames == null || viewNames.Length <= 0)
                 return;
 
-            if (string.IsNullOrEmpty(smtables[0]))
+            if (string.IsNullOrEmpty(viewNames[0]))
                 return;
 
             var selectionHighlightData = new List<string>
             {
-                smtables[0],
+                viewNames[0],
                 validationItem.MUID
             };
 
@@ -256,7 +256,7 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
 
             _hideWarnings = checkBox.Checked;
 
-            UpdateValitionList();
+            UpdateValidationList();
         }
 
         [EventSubscription("topic://Shell/ProjectClosing", ThreadOption.UserInterface)]
@@ -264,7 +264,7 @@ namespace LANNOLOR.Amelia.Navigator.Views.ValidationView
         {
             _validationItems = null;
 
-            UpdateValitionList();
+            UpdateValidationList();
         }
 
         protected override void Dispose(bool disposing)
