@@ -135,12 +135,14 @@ namespace LANNOLOR.Amelia.Navigator
         [EventSubscription("topic://Navigator/NewSetupFormShowing", ThreadOption.UserInterface)]
         public void OnNewProjectFormShowing(object sender, NewProjectFormShowingEventArgs e)
         {
-            TabSetupWizard form = new TabSetupWizard(WorkItem);
-            form.SetProjectData(e.RootNode);
-            e.DialogResult = form.ShowDialog();
-            if (e.DialogResult == DialogResult.OK)
+            using (TabSetupWizard form = new TabSetupWizard(WorkItem))
             {
-                e.ProjectDatas = form.GetProjectDatas();
+                form.SetProjectData(e.RootNode);
+                e.DialogResult = form.ShowDialog();
+                if (e.DialogResult == DialogResult.OK)
+                {
+                    e.ProjectDatas = form.GetProjectDatas();
+                }
             }
         }
 

@@ -292,14 +292,16 @@ namespace LANNOLOR.Amelia.Navigator
                 var globalOption = projectFileService.ProjectRootNodeData.GlobalOptions;
                 if (globalOption.ShowWarningOnScenarioChange)
                 {
-                    var form = new YesNoDoNotShowAgainForm
+                    using (var form = new YesNoDoNotShowAgainForm
                     {
                         MessageText = "Comparing current modified scenario to others need to clear the undo buffer.\t\nDo you want to continue?"
-                    };
-                    var dialogResult = form.ShowDialog();
-                    globalOption.ShowWarningOnScenarioChange = !form.CheckboxIsChecked;
-                    if (dialogResult == DialogResult.No)
-                        return;
+                    })
+                    {
+                        var dialogResult = form.ShowDialog();
+                        globalOption.ShowWarningOnScenarioChange = !form.CheckboxIsChecked;
+                        if (dialogResult == DialogResult.No)
+                            return;
+                    }
                 }
 
                 undoRedoManager.ClearUndoRedoBuffer();
@@ -412,14 +414,16 @@ namespace LANNOLOR.Amelia.Navigator
                 var globalOption = projectFileService.ProjectRootNodeData.GlobalOptions;
                 if (globalOption.ShowWarningOnScenarioChange)
                 {
-                    var form = new YesNoDoNotShowAgainForm
+                    using (var form = new YesNoDoNotShowAgainForm
                     {
                         MessageText = "Comparing current modified scenario to others need to clear the undo buffer.\t\nDo you want to continue?"
-                    };
-                    var dialogResult = form.ShowDialog();
-                    globalOption.ShowWarningOnScenarioChange = !form.CheckboxIsChecked;
-                    if (dialogResult == DialogResult.No)
-                        return false;
+                    })
+                    {
+                        var dialogResult = form.ShowDialog();
+                        globalOption.ShowWarningOnScenarioChange = !form.CheckboxIsChecked;
+                        if (dialogResult == DialogResult.No)
+                            return false;
+                    }
                 }
 
                 undoRedoManager.ClearUndoRedoBuffer();

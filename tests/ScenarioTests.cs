@@ -52,11 +52,14 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 Assert.Single(asked);
                 Assert.Equal("Base", scenarios.ActiveScenario.Id);
 
+                Form warning = null;
                 Navigator.AnswerDialogs(() => Choose(navigator, rehabilitation, "activateScenario"), form =>
                 {
+                    warning = form;
                     Navigator.Field<CheckBox>(form, "_checkBoxDoNotShowAgain").Checked = true;
                     return DialogResult.Yes;
                 });
+                Assert.True(warning.IsDisposed);
                 Assert.Equal("S3", scenarios.ActiveScenario.Id);
                 Assert.Equal(0, navigator.Shell.UndoRedoManager.UndoCount);
                 Assert.False(navigator.Shell.ProjectFileOperations.ProjectRootNodeData.GlobalOptions.ShowWarningOnScenarioChange);
@@ -103,8 +106,12 @@ namespace LANNOLOR.Amelia.Navigator.Tests
             using (var navigator = new Navigator())
             {
                 TreeNode future = navigator.Node("Scenarios", "Base", "Future 2030");
+                navigator.Shell.UndoRedoManager.UndoCount = 1;
+                Form warning = null;
 
-                Choose(navigator, future, "showDifferenceOnMap");
+                Navigator.AnswerDialogs(() => Choose(navigator, future, "showDifferenceOnMap"), form => (warning = form).DialogResult = DialogResult.Yes);
+
+                Assert.True(warning.IsDisposed);
 
                 Assert.Contains("msm_Catchment:C1", navigator.Shell.MapViewAccessor.ChangedFields.Keys);
                 Assert.Contains("msm_Catchment:C5", navigator.Shell.MapViewAccessor.RowsOnlyInScenario2);

@@ -43,9 +43,10 @@ namespace LANNOLOR.Amelia.Navigator.Tests
             using (var navigator = new Navigator(false))
             {
                 DialogResult result = DialogResult.None;
+                TabSetupWizard wizard = null;
                 Navigator.AnswerDialogs(() => result = navigator.Shell.NewSetup(), form =>
                 {
-                    var wizard = (TabSetupWizard)form;
+                    wizard = (TabSetupWizard)form;
                     Box(Page<Control>(wizard, "moduleSelectControl"), "txFilePath").Text = file;
                     Box(Page<Control>(wizard, "setupDescriptionUIControl"), "txTitle").Text = "New town";
                     Projections(wizard).SelectedIndex = 1;
@@ -54,6 +55,7 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 });
 
                 Assert.Equal(DialogResult.OK, result);
+                Assert.True(wizard.IsDisposed);
                 Assert.True(File.Exists(file));
                 var nodes = navigator.Shell.SetupRootNode.GetNodeIdDictionary();
                 Assert.Equal("New town", ((ProjectDescriptionData)nodes["Description"].BackNodeProjectData).Title);
