@@ -37,6 +37,7 @@ namespace LANNOLOR.Amelia.Navigator
 
         private void CreateAndInitView()
         {
+            ContentControl.Dispose();
             splitContainerLeftRight.Panel1.Controls.Clear();
             InitializeUI();
             _presenter.SetBackNodeDataToUI();

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraTabbedMdi;
 using LANNOLOR.Amelia.Navigator.UserControls.SetupWizardPageControl;
 using LANNOLOR.Amelia.ProjectNodeData.SetupCommon;
 using LANNOLOR.Generic.MikeZero.MzFC;
@@ -53,6 +54,11 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 var projections = (MzMapProjectionComboBoxEx)editor.ContentControl.Controls.Find("strMapViewProj", true).Single();
                 Assert.StartsWith("PROJCS", data.MapProjection);
                 Assert.Equal(data.MapProjection, projections.MapProjection);
+
+                Control floated = editor.ContentControl;
+                editor.EndFloating(editor, new FloatingEventArgs());
+                Assert.True(floated.IsDisposed);
+                Assert.Equal(data.MapProjection, ((MzMapProjectionComboBoxEx)editor.ContentControl.Controls.Find("strMapViewProj", true).Single()).MapProjection);
             }
         }
 
