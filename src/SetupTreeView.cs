@@ -27,6 +27,7 @@ namespace LANNOLOR.Amelia.Navigator
         #region Fields
 
         private ScenarioNode _rightClickScenarioNode;
+        private ISetupBackNode _rightClickNode;
         private ScenarioNode _curSceDiffNode;
         private Dictionary<string, bool> _treeNodeStatus = new Dictionary<string, bool>();
         private SetupTreeViewPresenter _presenter;
@@ -214,7 +215,7 @@ namespace LANNOLOR.Amelia.Navigator
                 if (tn.Nodes.Count > 0)
                 {
                     ISetupBackNode node = tn.Tag as ISetupBackNode;
-                    if (node != null && _treeNodeStatus.ContainsKey(node.NodeSectionName))
+                    if (node != null && node.NodeSectionName != null && _treeNodeStatus.ContainsKey(node.NodeSectionName))
                     {
                         Boolean expanded = _treeNodeStatus[node.NodeSectionName];
                         if (expanded)
@@ -270,6 +271,7 @@ namespace LANNOLOR.Amelia.Navigator
 
             treeViewSetup.ContextMenuStrip = null;
             _rightClickScenarioNode = null;
+            _rightClickNode = backNode;
 
             var scenarioNode = backNode as ScenarioNode;
             if (scenarioNode != null)
@@ -345,9 +347,9 @@ namespace LANNOLOR.Amelia.Navigator
             var accessor = _presenter.WorkItem.Services.Get<ISymbologyDataAccessor>();
             if (accessor != null)
             {
-                if (treeViewSetup.SelectedBackNode is ISetupBackNode)
+                if (_rightClickNode != null)
                 {
-                    var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
+                    var selBackNode = _rightClickNode;
                     string viewName = selBackNode.ActivateViewName;
                     switch (viewName)
                     {
@@ -391,9 +393,9 @@ namespace LANNOLOR.Amelia.Navigator
             var accessor = _presenter.WorkItem.Services.Get<ISymbologyDataAccessor>();
             if (accessor != null)
             {
-                if (treeViewSetup.SelectedBackNode is ISetupBackNode)
+                if (_rightClickNode != null)
                 {
-                    var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
+                    var selBackNode = _rightClickNode;
                     string viewName = selBackNode.ActivateViewName;
                     switch (viewName)
                     {
@@ -436,9 +438,9 @@ namespace LANNOLOR.Amelia.Navigator
 
         private void showSymbologyEditorToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (treeViewSetup.SelectedBackNode is ISetupBackNode)
+            if (_rightClickNode != null)
             {
-                var selBackNode = treeViewSetup.SelectedBackNode as ISetupBackNode;
+                var selBackNode = _rightClickNode;
                 string viewName = selBackNode.ActivateViewName;
                 string targetNode = "";
                 switch (viewName)
@@ -657,7 +659,7 @@ namespace LANNOLOR.Amelia.Navigator
 
         private void cmTree_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
-            treeViewSetup.ContextMenu = null;
+            treeViewSetup.ContextMenuStrip = null;
         }
 
         private void cmTree_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -680,7 +682,7 @@ namespace LANNOLOR.Amelia.Navigator
 
         private void cmTreeScenarios_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
-            treeViewSetup.ContextMenu = null;
+            treeViewSetup.ContextMenuStrip = null;
         }
 
         #endregion

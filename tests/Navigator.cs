@@ -84,9 +84,12 @@ namespace LANNOLOR.Amelia.Navigator.Tests
             return nodes.Cast<TreeNode>().Select(n => n.Text.Trim());
         }
 
+        /// <summary>
+        /// Clicks the node; as on Windows, a right-click leaves the selection, which a focused tree always has.
+        /// </summary>
         public void Click(TreeNode node, MouseButtons button = MouseButtons.Left)
         {
-            Tree.SelectedNode = node;
+            Tree.SelectedNode = button == MouseButtons.Left ? node : Tree.SelectedNode ?? Tree.Nodes[0];
             Cursor.Position = Tree.PointToScreen(new Point(node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2));
             Invoke(SetupTreeView, "treeView1_NodeMouseClick", Tree, MouseArgs(node, button));
             Application.DoEvents();

@@ -124,6 +124,11 @@ namespace LANNOLOR.Amelia.Navigator.Tests
             {
                 navigator.Click(navigator.Node("Network", "Nodes"), MouseButtons.Right);
                 Assert.Same(Navigator.Field<ContextMenuStrip>(navigator.SetupTreeView, "cmTree"), navigator.Tree.ContextMenuStrip);
+                Navigator.Invoke(navigator.SetupTreeView, "cmTree_Closed", navigator.Tree.ContextMenuStrip, new ToolStripDropDownClosedEventArgs(ToolStripDropDownCloseReason.AppClicked));
+                Assert.Null(navigator.Tree.ContextMenuStrip);
+                navigator.Click(navigator.Node("Scenarios", "Base"), MouseButtons.Right);
+                Navigator.Invoke(navigator.SetupTreeView, "cmTreeScenarios_Closed", navigator.Tree.ContextMenuStrip, new ToolStripDropDownClosedEventArgs(ToolStripDropDownCloseReason.AppClicked));
+                Assert.Null(navigator.Tree.ContextMenuStrip);
 
                 navigator.Click(navigator.Node("Network", "Pumps"), MouseButtons.Right);
                 Assert.Null(navigator.Tree.ContextMenuStrip);

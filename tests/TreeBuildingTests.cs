@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.Infrastructure.Interface;
 using LANNOLOR.Amelia.Infrastructure.Interface.Enum;
@@ -94,6 +95,13 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                     navigator.Titles(navigator.Tree.Nodes));
                 Assert.Contains("Pipes", navigator.Titles(navigator.Node("Distribution system").Nodes));
                 Assert.Equal(new[] { "Future 2030", "Rehabilitation" }, navigator.Titles(navigator.Node("Scenarios", "Base").Nodes));
+                Assert.NotNull(navigator.Node("Distribution system", "Pipes").NodeFont);
+                Assert.Same(navigator.Node("Distribution system", "Pipes").NodeFont, navigator.Node("Distribution system", "Pumps").NodeFont);
+
+                navigator.Shell.SaveLayout();
+                navigator.Tree.CollapseAll();
+                navigator.Shell.RestoreLayout();
+                Assert.True(navigator.Tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Scenarios").IsExpanded);
             }
         }
     }

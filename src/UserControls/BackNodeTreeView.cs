@@ -15,6 +15,7 @@ namespace LANNOLOR.Amelia.Navigator.UserControls
     {
 	    private ISetupBackNode _rootNode = null;
         readonly ImageList _imageList = new ImageList();
+        private static readonly Font _regularNodeFont = new Font("Microsoft Sans Serif", 8, FontStyle.Regular);
         private bool _isInternal = false;
         private bool _isNodeUpdating = false;
         private IContainer components;
@@ -64,7 +65,7 @@ namespace LANNOLOR.Amelia.Navigator.UserControls
             TreeNode node = new TreeNode(backNode.TreeNodeTitle);
             if (!backNode.Bold)
             {
-                node.NodeFont = new Font("Microsoft Sans Serif", 8, FontStyle.Regular);
+                node.NodeFont = _regularNodeFont;
             }
             if (backNode.IsValid)
             {

@@ -246,13 +246,14 @@ namespace LANNOLOR.Amelia.Navigator.UserControls
                     : new Drawing.SolidBrush(Drawing.Color.Green);
             }
 
-            var tabFont = new Drawing.Font("Arial", 12f, Drawing.FontStyle.Bold, Drawing.GraphicsUnit.Pixel);
+            using (textBrush)
+            using (var tabFont = new Drawing.Font("Arial", 12f, Drawing.FontStyle.Bold, Drawing.GraphicsUnit.Pixel))
             using (var stringFormat = new Drawing.StringFormat())
             {
                 stringFormat.Alignment = Drawing.StringAlignment.Center;
                 stringFormat.LineAlignment = Drawing.StringAlignment.Center;
 
-                gfx.DrawString(page.Text, tabFont, textBrush, tabBounds, new Drawing.StringFormat(stringFormat));
+                gfx.DrawString(page.Text, tabFont, textBrush, tabBounds, stringFormat);
             }
         }
         
