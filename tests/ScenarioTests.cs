@@ -109,7 +109,11 @@ namespace LANNOLOR.Amelia.Navigator.Tests
                 navigator.Shell.UndoRedoManager.UndoCount = 1;
                 Form warning = null;
 
-                Navigator.AnswerDialogs(() => Choose(navigator, future, "showDifferenceOnMap"), form => (warning = form).DialogResult = DialogResult.Yes);
+                Navigator.AnswerDialogs(() => Choose(navigator, future, "showDifferenceOnMap"), form =>
+                {
+                    warning = form;
+                    return DialogResult.Yes;
+                });
 
                 Assert.True(warning.IsDisposed);
 
